@@ -408,6 +408,8 @@ public class Game : MonoBehaviour
         // This freezes physics, scaled Invokes and the shake until something sets timeScale back.
         Time.timeScale = 0f;
 
+        scriptTimer.PauseTimer();
+
         popPause.SetActive(true);
 
         CheckVisible(false);
