@@ -25,11 +25,6 @@ public class TransLoader
 
 	public string GetStringAtIndex(int _index)
 	{
-		// Scenes opened directly skip Intro, so load on first use.
-		if (null == mStrings)
-			Load();
-		if (_index < 0 || _index >= mStrings.Length)
-			return "";
 		return mStrings[_index];
 	}
 

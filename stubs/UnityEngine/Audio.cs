@@ -7,10 +7,8 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		internal float[] data;
-		public int samples { get; private set; }
-		public int channels { get; private set; }
-		public int frequency { get; private set; }
-		public float length { get { return (float)samples / frequency; } }
+		internal int samples, channels, frequency;
+		internal float length { get { return (float)samples / frequency; } }
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
@@ -42,11 +40,10 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public float volume = 1f;
 		float mfStart = -1f;
 
 		/// <summary>Audio runs on real time, not on the game's time scale.</summary>
-		public bool isPlaying
+		bool isPlaying
 		{
 			get { return clip != null && mfStart >= 0f && (loop || Time.unscaledTime - mfStart < clip.length); }
 		}
@@ -78,7 +75,7 @@ namespace UnityEngine
 					if (!loop) break;
 					s %= clip.samples;
 				}
-				output[i] = clip.data[s * clip.channels + Math.Min(channel, clip.channels - 1)] * volume;
+				output[i] = clip.data[s * clip.channels + Math.Min(channel, clip.channels - 1)];
 			}
 		}
 

@@ -75,11 +75,9 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			float dt = 1f / 60f;
-			Time.unscaledDeltaTime = dt;
 			Time.unscaledTime += dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.frameCount++;
 
 			fixedAccumulator += Time.deltaTime;
 			while (fixedAccumulator >= Time.fixedDeltaTime - 0.0001f)
@@ -135,7 +133,6 @@ namespace UnityEngine
 			fixedAccumulator = 0f;
 			Time.time = Time.unscaledTime = 0f;
 			Time.timeScale = 1f;
-			Time.frameCount = 0;
 			Physics2D.Reset();
 			PlayerPrefs.Forget();
 		}
@@ -298,11 +295,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static float unscaledTime { get; internal set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static int frameCount { get; internal set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 	}
@@ -313,18 +307,14 @@ namespace UnityEngine
 	{
 		public TouchPhase phase;
 		public Vector2 position;
-		public int fingerId;
 	}
 
-	public enum KeyCode { None, Escape, Home, Menu, Space, Return }
+	public enum KeyCode { None, Escape, Home }
 
 	public static class Input
 	{
 		public static Touch[] touches { get { return Host.touches; } }
-		public static int touchCount { get { return Host.touches.Length; } }
-		public static Touch GetTouch(int index) { return Host.touches[index]; }
 		public static bool GetKeyDown(KeyCode key) { return Host.keys.Contains(key); }
-		public static bool GetKey(KeyCode key) { return Host.keys.Contains(key); }
 		// No mouse on the phone.
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		public static bool GetMouseButtonDown(int button) { return false; }

@@ -54,12 +54,6 @@ namespace UnityEngine
 			return (T)(Object)copy;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			GameObject src = original is Component c ? c.gameObject : original as GameObject;
-			return Instantiate(original, src.transform.position, src.transform.rotation);
-		}
-
 		/// <summary>
 		/// Copies the whole hierarchy with each component's field values; a field that points into the
 		/// copied hierarchy points to the copy, one that points outside stays.
@@ -127,12 +121,6 @@ namespace UnityEngine
 			}
 			return list.ToArray();
 		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			T[] all = FindObjectsOfType<T>();
-			return all.Length > 0 ? all[0] : null;
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -182,14 +170,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T[] GetComponents<T>()
-		{
-			var list = new List<T>();
-			foreach (Component c in components)
-				if (c is T t && !c.destroyed) list.Add(t);
-			return list.ToArray();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			T mine = GetComponent<T>();
@@ -202,7 +182,7 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T GetComponentInParent<T>()
+		internal T GetComponentInParent<T>()
 		{
 			for (Transform t = transform; t != null; t = t.parent)
 			{
@@ -276,9 +256,8 @@ namespace UnityEngine
 		public string tag { get { return mGameObject.tag; } set { mGameObject.tag = value; } }
 
 		public T GetComponent<T>() { return mGameObject.GetComponent<T>(); }
-		public T[] GetComponents<T>() { return mGameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return mGameObject.GetComponentInChildren<T>(); }
-		public T GetComponentInParent<T>() { return mGameObject.GetComponentInParent<T>(); }
+		internal T GetComponentInParent<T>() { return mGameObject.GetComponentInParent<T>(); }
 		public bool CompareTag(string _tag) { return mGameObject.tag == _tag; }
 		public void SendMessage(string methodName, object value = null) { mGameObject.SendMessage(methodName, value); }
 	}
@@ -332,19 +311,14 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-		public void CancelInvoke() { invokes.Clear(); }
-		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform mParent;
 		internal readonly List<Transform> children = new List<Transform>();
 		Vector3 mLocalPosition;
 		public Quaternion rotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 
 		// Positions ignore rotation and scale: world position = parent's position + localPosition.
 		public Vector3 position
@@ -354,14 +328,10 @@ namespace UnityEngine
 		}
 
 		public Vector3 localPosition { get { return mLocalPosition; } set { mLocalPosition = value; } }
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Transform parent { get { return mParent; } set { SetParent(value, true); } }
-		public Transform root { get { return mParent == null ? this : mParent.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
+		internal Transform root { get { return mParent == null ? this : mParent.root; } }
 
 		public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -373,15 +343,6 @@ namespace UnityEngine
 			if (p != null) p.children.Add(this);
 			if (worldPositionStays) position = world;
 		}
-
-		public Transform Find(string n)
-		{
-			foreach (Transform c in children)
-				if (c.name == n) return c;
-			return null;
-		}
-
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -11,18 +11,16 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public bool isKinematic;
 		public float gravityScale = 1f;
-		public float mass = 1f;
 	}
 
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		public Vector2 offset;
 
-		public Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
+		internal Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
 
 		internal virtual Vector2 HalfSize { get { return Vector2.zero; } }
-		internal Vector2 Center { get { return (Vector2)transform.position + offset; } }
+		internal Vector2 Center { get { return transform.position; } }
 	}
 
 	public class BoxCollider2D : Collider2D
@@ -37,19 +35,11 @@ namespace UnityEngine
 		internal override Vector2 HalfSize { get { return new Vector2(radius, radius); } }
 	}
 
-	public struct ContactPoint2D
-	{
-		public Vector2 point;
-		public Vector2 normal;
-	}
+	public struct ContactPoint2D { }
 
 	public class Collision2D
 	{
 		public Collider2D collider;
-		public Collider2D otherCollider;
-		public Rigidbody2D rigidbody;
-		public ContactPoint2D[] contacts;
-		public Vector2 relativeVelocity;
 
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
@@ -59,15 +49,13 @@ namespace UnityEngine
 	{
 		static bool[,] ignored = new bool[32, 32];
 		static HashSet<long> touching = new HashSet<long>();
-		public static Vector2 gravity = new Vector2(0f, -9.81f);
+		const float GRAVITY = -9.81f;
 
 		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
 		{
 			ignored[layer1, layer2] = ignore;
 			ignored[layer2, layer1] = ignore;
 		}
-
-		public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return ignored[layer1, layer2]; }
 
 		internal static void Reset()
 		{
@@ -91,7 +79,7 @@ namespace UnityEngine
 			foreach (Rigidbody2D rb in Object.FindObjectsOfType<Rigidbody2D>())
 			{
 				if (rb.isKinematic) continue;
-				rb.velocity += gravity * rb.gravityScale * dt;
+				rb.velocity.y += GRAVITY * rb.gravityScale * dt;
 				rb.transform.position += (Vector3)(rb.velocity * dt);
 			}
 
@@ -124,24 +112,11 @@ namespace UnityEngine
 				}
 				Rigidbody2D ra = a.attachedRigidbody, rbb = b.attachedRigidbody;
 				if (!Moving(ra) && !Moving(rbb)) continue;
-				Vector2 point = (a.Center + b.Center) * 0.5f;
 				if (Moving(ra)) PushOut(ra, a, b);
 				else PushOut(rbb, b, a);
-				a.gameObject.SendMessageQuiet("OnCollisionEnter2D", Contact(b, a, rbb, point));
-				b.gameObject.SendMessageQuiet("OnCollisionEnter2D", Contact(a, b, ra, point));
+				a.gameObject.SendMessageQuiet("OnCollisionEnter2D", new Collision2D { collider = b });
+				b.gameObject.SendMessageQuiet("OnCollisionEnter2D", new Collision2D { collider = a });
 			}
-		}
-
-		static Collision2D Contact(Collider2D other, Collider2D self, Rigidbody2D otherBody, Vector2 point)
-		{
-			return new Collision2D
-			{
-				collider = other,
-				otherCollider = self,
-				rigidbody = otherBody,
-				contacts = new ContactPoint2D[] { new ContactPoint2D { point = point, normal = (self.Center - other.Center).normalized } },
-				relativeVelocity = otherBody != null ? otherBody.velocity : Vector2.zero,
-			};
 		}
 
 		static bool Overlap(Collider2D a, Collider2D b)

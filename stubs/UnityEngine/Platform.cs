@@ -82,7 +82,6 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value); }
 
 		public static int GetInt(string key, int defaultValue = 0)
@@ -91,21 +90,11 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : defaultValue;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			string v; float f;
-			return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : defaultValue;
-		}
-
 		public static string GetString(string key, string defaultValue = "")
 		{
 			string v;
 			return Values.TryGetValue(key, out v) ? v : defaultValue;
 		}
-
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 
 		public static void Save()
 		{
@@ -143,7 +132,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>The phone's Java side: each call is logged with its class, method and arguments.</summary>
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		protected string className;
 
@@ -173,8 +162,6 @@ namespace UnityEngine
 			return Result<T>(className + "." + methodName + "()");
 		}
 
-		public void CallStatic(string methodName, params object[] args) { Call(methodName, args); }
-
 		public T CallStatic<T>(string methodName, params object[] args) { return Call<T>(methodName, args); }
 
 		public T GetStatic<T>(string fieldName)
@@ -182,8 +169,6 @@ namespace UnityEngine
 			if (typeof(T) == typeof(string)) return (T)(object)(className + "." + fieldName);
 			return Result<T>(className + "." + fieldName);
 		}
-
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -9,19 +9,15 @@ namespace UnityEngine
 		public TextureWrapMode wrapMode;
 	}
 
-	public class Texture2D : Texture { }
-
 	public enum TextureWrapMode { Repeat, Clamp }
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
-		public Texture mainTexture = new Texture2D();
+		public Texture mainTexture = new Texture();
 		public Vector2 mainTextureScale = Vector2.one;
 		readonly System.Collections.Generic.Dictionary<string, Color> colors = new System.Collections.Generic.Dictionary<string, Color>();
 
 		public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
-		public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.white; }
 	}
 
 	public class Renderer : Component
@@ -56,8 +52,7 @@ namespace UnityEngine
 	{
 		Vector3[] positions = new Vector3[0];
 
-		public int positionCount { get { return positions.Length; } set { System.Array.Resize(ref positions, value); } }
-		public void SetVertexCount(int count) { positionCount = count; }
+		public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 		public Vector3 GetPosition(int index) { return positions[index]; }
 	}
@@ -85,14 +80,11 @@ namespace UnityEngine
 
 		// One screen unit is one world unit.
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
-		public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
 	}
 
 	public static class Screen
 	{
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
-		public static int width = 720;
-		public static int height = 1280;
 	}
 
 	public static class SleepTimeout

@@ -20,14 +20,11 @@ namespace UnityEngine.Events
 				d.Target is Object o && map.ContainsKey(o) ? Delegate.CreateDelegate(d.GetType(), map[o], d.Method) : d);
 			return copy;
 		}
-
-		public void RemoveAllListeners() { listeners.Clear(); }
 	}
 
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
 
 		public void Invoke()
 		{
@@ -38,7 +35,6 @@ namespace UnityEngine.Events
 	public class UnityEvent<T0> : UnityEventBase
 	{
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
 
 		public void Invoke(T0 arg0)
 		{
@@ -85,10 +81,7 @@ namespace UnityEngine.UI
 		public float fillAmount = 1f;
 	}
 
-	public class Selectable : MonoBehaviour
-	{
-		public bool interactable = true;
-	}
+	public class Selectable : MonoBehaviour { }
 
 	public class Button : Selectable
 	{
@@ -99,7 +92,6 @@ namespace UnityEngine.UI
 
 	public class ToggleGroup : MonoBehaviour
 	{
-		public bool allowSwitchOff;
 		internal List<Toggle> toggles = new List<Toggle>();
 	}
 
