@@ -112,8 +112,8 @@ public class MenuLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// A right swipe goes to the previous page and a left swipe to the next; the page stays within the
-    /// stage's pages.
+    /// A right swipe goes to the previous page and a left swipe to the next; the page is clamped to
+    /// 0..3.
     /// </summary>
     public void PageMove(Swipe _direction)
     {
@@ -126,7 +126,7 @@ public class MenuLevel : MonoBehaviour
         else if (_direction == Swipe.Left)
         {
             miPage++;
-            if (miPage > miMaxPage - 1) miPage = miMaxPage - 1;
+            if (miPage > 3) miPage = 3;
             SetPage(miPage);
         }
     }

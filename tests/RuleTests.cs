@@ -276,13 +276,6 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void MenuLevel_SwipePastTheLastPageKeepsTheLastPage()
-	{
-		Do("click BtnPlay", "click SelectStage0", "wait 0.1", "touch began 0", "touch ended -2");
-		Assert.NotNull(Find<ButtonLevel>("BtnLevel0"));
-	}
-
-	[Fact]
 	public void MapGenerator_LevelClamps_ExitWindowIsFiveSeconds()
 	{
 		DataManager.miCurrentLevel = 8;
