@@ -264,7 +264,7 @@ public static class Scenes
 	#region prefabs
 	static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
-	// Each prefab is built once and rebuilt only after Host.Reset destroyed it.
+	// Each prefab is built once for the scene that needs it (a scene load destroys it).
 	static GameObject Prefab(string name, Action<GameObject> build)
 	{
 		GameObject pf;
