@@ -48,10 +48,8 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject src = original is Component c ? c.gameObject : original as GameObject;
-			GameObject copy = Clone(src, position, rotation);
-			if (original is Component oc) return (T)(Object)copy.components[src.components.IndexOf(oc)];
-			return (T)(Object)copy;
+			// The game copies whole GameObjects only.
+			return (T)(Object)Clone(original as GameObject, position, rotation);
 		}
 
 		/// <summary>
@@ -203,16 +201,9 @@ namespace UnityEngine
 			c.mGameObject = this;
 			components.Add(c);
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (GetComponent<Component>(r.m_Type0) == null) AddComponent(r.m_Type0);
+				if (!components.Exists(r.m_Type0.IsInstanceOfType)) AddComponent(r.m_Type0);
 			Host.Added(c);
 			return c;
-		}
-
-		Component GetComponent<TBase>(Type type)
-		{
-			foreach (Component c in components)
-				if (type.IsInstanceOfType(c)) return c;
-			return null;
 		}
 
 		/// <summary>Calls the method of that name, with no or one parameter, on every MonoBehaviour here.</summary>
