@@ -124,8 +124,9 @@ public static class Scenes
 
 	static void Game()
 	{
-		// The project's collision matrix: bricks let items fall through.
+		// The project's collision matrix: bricks and the shield bar let items fall through.
 		Physics2D.IgnoreLayerCollision(8, 13);
+		Physics2D.IgnoreLayerCollision(9, 13);
 
 		GameObject canvas = new GameObject("Canvas");
 		Game game = new GameObject("Game").AddComponent<Game>();
@@ -141,6 +142,7 @@ public static class Scenes
 
 		// The shield across the bottom, shown by the shield item.
 		game.objLifeBar = Body("objLifeBar", 0f, -4.6f, 6f, 0.1f);
+		game.objLifeBar.layer = 9;
 		game.objLifeBar.AddComponent<LifeZone>();
 		game.objLifeBar.SetActive(false);
 
@@ -229,9 +231,10 @@ public static class Scenes
 		timer.txtCurrent = game.txtCurrent;
 		game.scriptTimer = timer;
 
-		// Walls and roof 0.4 thick, so a ball at 7 a second cannot pass in one 0.02 s step.
-		Edge(Body("WallLeft", -3f, 0f, 0.4f, 12f).AddComponent<Wall>());
-		Edge(Body("WallRight", 3f, 0f, 0.4f, 12f).AddComponent<Wall>());
+		// Walls and roof 0.4 thick, so a ball at 7 a second cannot pass in one 0.02 s step; the walls'
+		// inner edges at x +-3.0, beyond the outer brick columns (+-2.94) and the paddle's ends at its clamp.
+		Edge(Body("WallLeft", -3.2f, 0f, 0.4f, 12f).AddComponent<Wall>());
+		Edge(Body("WallRight", 3.2f, 0f, 0.4f, 12f).AddComponent<Wall>());
 		Roof roof = Body("Roof", 0f, 4f, 6.4f, 0.4f).AddComponent<Roof>();
 		roof.spr = roof.gameObject.AddComponent<SpriteRenderer>();
 		GameObject dead = Body("DeadZone", 0f, -5.2f, 8f, 0.4f);

@@ -157,6 +157,18 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void Walls_BallOnThePaddlesEndBesideTheWallStaysInTheField()
+	{
+		Play(0, 0);
+		Do("touch ended 0", "touch began 0", "touch moved -10");
+		Ball.transform.position = new Vector3(-2.7f, -3.7f, 0f);
+		Ball.GetComponent<Rigidbody2D>().velocity = new Vector2(-1f, -5f);
+		Do("wait 2");
+		Vector3 p = Ball.transform.position;
+		Assert.True(Math.Abs(p.x) < 3f && p.y < 3.8f, p.ToString());
+	}
+
+	[Fact]
 	public void CheckClear_OnlyGrayBricksLeftClearsTheLevel()
 	{
 		Play(0, 1);

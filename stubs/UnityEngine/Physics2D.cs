@@ -1,6 +1,7 @@
 // Stands in for the Unity engine: plain 2D physics. Bodies move by velocity (and gravity) each fixed
-// step; colliders are axis-aligned boxes; a pair that starts to overlap gets a trigger or a collision,
-// and a moving body is pushed out with its velocity turned away. No rotation, friction or joints.
+// step; colliders are axis-aligned boxes; a pair that starts to overlap gets a trigger or a collision.
+// A solid pair is kept apart for as long as it overlaps: each step the moving body is pushed out with
+// its velocity turned away, and the Enter is sent on the first step only. No rotation, friction or joints.
 using System;
 using System.Collections.Generic;
 
@@ -84,7 +85,8 @@ namespace UnityEngine
 			}
 
 			var now = new HashSet<long>();
-			var entering = new List<Collider2D[]>();
+			var pairs = new List<Collider2D[]>();
+			var entering = new HashSet<Collider2D[]>();
 			foreach (Collider2D a in withBody)
 			{
 				foreach (Collider2D b in all)
@@ -95,17 +97,21 @@ namespace UnityEngine
 					if (!Overlap(a, b)) continue;
 					long key = Math.Min(a.id, b.id) * 1000000000L + Math.Max(a.id, b.id);
 					if (!now.Add(key)) continue;
-					if (!touching.Contains(key)) entering.Add(new Collider2D[] { a, b });
+					var pair = new Collider2D[] { a, b };
+					pairs.Add(pair);
+					if (!touching.Contains(key)) entering.Add(pair);
 				}
 			}
 			touching = now;
 
-			foreach (Collider2D[] pair in entering)
+			foreach (Collider2D[] pair in pairs)
 			{
 				Collider2D a = pair[0], b = pair[1];
 				if (a.destroyed || b.destroyed) continue;
+				bool enter = entering.Contains(pair);
 				if (a.isTrigger || b.isTrigger)
 				{
+					if (!enter) continue;
 					a.gameObject.SendMessageQuiet("OnTriggerEnter2D", b);
 					b.gameObject.SendMessageQuiet("OnTriggerEnter2D", a);
 					continue;
@@ -114,6 +120,7 @@ namespace UnityEngine
 				if (!Moving(ra) && !Moving(rbb)) continue;
 				if (Moving(ra)) PushOut(ra, a, b);
 				else PushOut(rbb, b, a);
+				if (!enter) continue;
 				a.gameObject.SendMessageQuiet("OnCollisionEnter2D", new Collision2D { collider = b });
 				b.gameObject.SendMessageQuiet("OnCollisionEnter2D", new Collision2D { collider = a });
 			}
