@@ -47,6 +47,7 @@ public static class Commands
 			if (w.Length < 2) { output.WriteLine("usage: load SCENE"); return; }
 			if (!Scenes.Has(w[1])) { output.WriteLine("unknown scene: " + w[1]); return; }
 			Host.Load(w[1]);
+			Host.Frame();
 			break;
 		case "look":
 			Look(output);

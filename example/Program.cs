@@ -10,7 +10,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "brick-game");
+		string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "brick-game");
 		Directory.CreateDirectory(dir);
 		Application.persistentDataPath = dir;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -34,6 +34,8 @@ public static class Program
 			Host.Frame();
 		if (scene != "Boot" && SceneManager.GetActiveScene().name != scene)
 			Host.Load(scene);
+		// One frame, so the scene has started before the first line is read.
+		Host.Frame();
 
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null) {
