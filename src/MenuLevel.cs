@@ -113,7 +113,7 @@ public class MenuLevel : MonoBehaviour
 
     /// <summary>
     /// A right swipe goes to the previous page and a left swipe to the next; the page is clamped to
-    /// 0..3.
+    /// the stage's pages, 0..miMaxPage - 1.
     /// </summary>
     public void PageMove(Swipe _direction)
     {
@@ -126,7 +126,7 @@ public class MenuLevel : MonoBehaviour
         else if (_direction == Swipe.Left)
         {
             miPage++;
-            if (miPage > 3) miPage = 3;
+            if (miPage > miMaxPage - 1) miPage = miMaxPage - 1;
             SetPage(miPage);
         }
     }

@@ -36,7 +36,7 @@ public class JobTests : GameTest
 		Assert.DoesNotContain("ButtonColse", Do("look"));
 		Assert.False(Host.QuitRequested);
 		Do("back");
-		Assert.Contains("SetAlarmThreeDays: reminder in 3 days: Level {0} is waiting", Log);
+		Assert.Contains("SetAlarmThreeDays: reminder in 3 days: Your bricks are waiting for you. Come back and break them!", Log);
 		Assert.True(Host.QuitRequested);
 		Do("load Intro", "click BtnPlay");
 		Assert.Equal("Stage", Scene);
@@ -93,7 +93,8 @@ public class JobTests : GameTest
 		Assert.True(Find<ButtonLevel>("BtnLevel2").objLock.activeSelf);
 		Do("click BtnLevel2");
 		Assert.Equal("Level", Scene);
-		Do("touch began 0", "touch ended -1.5");
+		// Two left swipes: the second stays on the stage's last page.
+		Do("touch began 0", "touch ended -1.5", "touch began 0", "touch ended -1.5");
 		Assert.Equal(Color.white, Find<Button>("SetPage1").GetComponentInChildren<Text>().color);
 		Assert.Equal(new[] { "BtnLevel25" }, UnityEngine.Object.FindObjectsOfType<ButtonLevel>().Select(b => b.name));
 		Do("touch began 0", "touch ended 1.5");
@@ -208,7 +209,7 @@ public class JobTests : GameTest
 		Assert.Equal(rec, DataManager.playerData.stage[0, 0]);
 		Assert.StartsWith(rec + ",540000", PlayerPrefs.GetString("RECORD0"));
 		Do("back");
-		Assert.Contains("reminder in 3 days: Level 2 is waiting", Log);
+		Assert.Contains("reminder in 3 days: Your bricks are waiting for you. Come back and break them!", Log);
 		Assert.True(Host.QuitRequested);
 		Do("click BtnPlayNext");
 		Assert.Equal("Game", Scene);

@@ -115,6 +115,21 @@ public class PartsTests : GameTest
 		Do("wait 0.2");
 		Assert.True(go == null);
 
+		// A ball in a RemoveZone leaves the game's balls; the game goes on with the other.
+		GameObject zone = new GameObject("RemoveZone");
+		zone.transform.position = new Vector3(2f, 0f, 0f);
+		zone.AddComponent<BoxCollider2D>().isTrigger = true;
+		zone.AddComponent<RemoveZone>();
+		Do("touch ended 0");
+		Game.instance.AddBall(new Vector3(0f, -2f, 0f));
+		GameObject[] two = GameObject.FindGameObjectsWithTag("Ball");
+		two[1].transform.position = zone.transform.position;
+		Do("wait 0.7");
+		Assert.Single((ArrayList)Field(Game.instance, "listBall"));
+		Assert.True(two[1] == null && two[0] != null);
+		Assert.Equal(2, Field(Game.instance, "miBallCount"));
+		Assert.Equal(enumState.PLAY, Field(Game.instance, "state"));
+
 		// Balls by damage
 		var balls = new ArrayList();
 		foreach (int d in new[] { 5, 1, 100 })
