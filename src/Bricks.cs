@@ -109,6 +109,7 @@ public class Bricks : MonoBehaviour, IBrick {
 		}
 		
 		if (miLife <= 0){
+			Game.instance.RemoveBrick(gameObject);
 			// The 0.2 s delay leaves time for the hit animation before the object goes.
 			Invoke("DelayDestroy", 0.2f);
 		}else{			

@@ -474,6 +474,10 @@ public class Game : MonoBehaviour
 
     public void LaunchGuideMissile()
     {
+        // With no brick left, as during the clear sequence, there is no target.
+        if (listBrick.Count < 1)
+            return;
+
         miGuideMissileCount--;
         if(miGuideMissileCount <= 0)
         {
@@ -484,7 +488,7 @@ public class Game : MonoBehaviour
             txtGuideMissile.text = miGuideMissileCount.ToString();
         }
 
-        // The target is a random remaining brick, so listBrick must not be empty here.
+        // The target is a random remaining brick.
         int randomIndex = UnityEngine.Random.Range(0, listBrick.Count);
         scriptPaddle.LaunchGuideMissile(((GameObject)listBrick[randomIndex]).transform.position);
     }

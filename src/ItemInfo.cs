@@ -118,6 +118,7 @@ public class ItemInfo : MonoBehaviour
         objMagnetic.SetActive(false);
         objMissile.SetActive(false);
         objShield.SetActive(false);
+        objNuclear.SetActive(false);
         txtShield.text = string.Empty;
     }
 }

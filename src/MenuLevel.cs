@@ -75,7 +75,8 @@ public class MenuLevel : MonoBehaviour
         if (endPos > G.COUNT_PER_STAGE[DataManager.miCurrentStage]) endPos = G.COUNT_PER_STAGE[DataManager.miCurrentStage];
         Debug.Log("Start : End = " + startPos + " : " + endPos);
         int count = 0;
-        for (int i = startPos; i < endPos; i++)
+        // All 25 are made so later pages can reuse them; those past the stage's last level hide.
+        for (int i = startPos; i < startPos + 25; i++)
         {
             // Lays out 5 columns, 1.12 apart, and rows 1.4 apart. Because startPos is a multiple
             // of 25, i % 5 equals count % 5. For example, count 7 is column 2, row 1: x 0, y 1.6.
@@ -107,6 +108,7 @@ public class MenuLevel : MonoBehaviour
             {
                 bl.Init(i, DataManager.playerData.stage[DataManager.miCurrentStage, i], true);
             }
+            go.SetActive(i < endPos);
             count++;
         }
     }

@@ -29,6 +29,8 @@ public class ShareManager : MonoBehaviour {
 		// 本文をインテントへ追加
 		objIntent.Call<AndroidJavaObject>("setType", "text/plain");
 		objIntent.Call<AndroidJavaObject>("putExtra", classIntent.GetStatic<string>("EXTRA_TEXT"), "https://play.google.com/store/apps/details?id=kr.lannonia.brickbreaker3");
+		// The shared intent may still hold an earlier screenshot.
+		objIntent.Call("removeExtra", classIntent.GetStatic<string>("EXTRA_STREAM"));
 		// シェアインテントの起動
 		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
@@ -49,6 +51,8 @@ public class ShareManager : MonoBehaviour {
 		// 本文をインテントへ追加
 		objIntent.Call<AndroidJavaObject>("setType", "text/plain");
 		objIntent.Call<AndroidJavaObject>("putExtra", classIntent.GetStatic<string>("EXTRA_TEXT"), _extraText);
+		// The shared intent may still hold an earlier screenshot.
+		objIntent.Call("removeExtra", classIntent.GetStatic<string>("EXTRA_STREAM"));
 		// シェアインテントの起動
 		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
@@ -80,9 +84,12 @@ public class ShareManager : MonoBehaviour {
 
 		AndroidJavaObject sendIntent = new AndroidJavaObject("android.content.Intent");						// Intent 생성
 		AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", FilePath);						// 파일 객체 생성
-		AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");									// Uri 클래스 참조
-		// Builds a file Uri for the screenshot so it can be attached as EXTRA_STREAM.
-		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("fromFile", fileObject);			// Uri 생성
+		AndroidJavaClass uriClass = new AndroidJavaClass("androidx.core.content.FileProvider");				// FileProvider 클래스 참조
+		AndroidJavaObject context = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+		// Builds a content Uri for the screenshot through the app's FileProvider (see
+		// Plugins/Android/ShareProvider.androidlib), as the phone refuses a file Uri, so it can be
+		// attached as EXTRA_STREAM.
+		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("getUriForFile", context, "kr.lannonia.brickbreaker3.fileprovider", fileObject);	// Uri 생성
 		// インテント・フィルター設定
 		objIntent.Call<AndroidJavaObject>("setAction", classIntent.GetStatic<string>("ACTION_SEND"));
 		// 件名をインテントへ追加
@@ -92,6 +99,8 @@ public class ShareManager : MonoBehaviour {
 		objIntent.Call<AndroidJavaObject>("putExtra", classIntent.GetStatic<string>("EXTRA_TEXT"), _msg);
 
 		objIntent.Call<AndroidJavaObject>("putExtra", classIntent.GetStatic<string>("EXTRA_STREAM"), uriObject);
+		// Lets the app that receives the share read the screenshot.
+		objIntent.Call<AndroidJavaObject>("addFlags", classIntent.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
 		// Replaces the text/plain type set above; the last setType call wins.
 		objIntent.Call<AndroidJavaObject>("setType", "image/png");
 

@@ -102,7 +102,11 @@ public class JobTests : GameTest
 		Do("click SetPage1", "click SetPage0", "click BtnLevel1");
 		Assert.Equal("Game", Scene);
 		Assert.Equal(1, DataManager.miCurrentLevel);
-		Do("load Level", "click ButtonBack");
+		// Opened on the one-level last page, the first page still shows all 25.
+		DataManager.miCurrentLevel = 25;
+		Do("load Level", "click SetPage0");
+		Assert.Equal(25, UnityEngine.Object.FindObjectsOfType<ButtonLevel>().Length);
+		Do("click ButtonBack");
 		Assert.Equal("Stage", Scene);
 	}
 
@@ -284,7 +288,9 @@ public class JobTests : GameTest
 		m.CaptureScreen();
 		Assert.True(File.Exists(Path.Combine(dir, "screenshot.png")));
 		m.SendShareCaptureWithRecord();
-		Assert.Contains("putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.fromFile()", Log);
+		Assert.Contains("FileProvider.getUriForFile(com.unity3d.player.UnityPlayer.currentActivity, kr.lannonia.brickbreaker3.fileprovider, java.io.File)", Log);
+		Assert.Contains("putExtra(android.content.Intent.EXTRA_STREAM, androidx.core.content.FileProvider.getUriForFile()", Log);
+		Assert.Contains("addFlags(", Log);
 		Assert.Contains("setType(image/png)", Log);
 		Assert.Contains("startActivity", Log);
 		m.SendShare("T", "hello");

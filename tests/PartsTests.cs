@@ -109,7 +109,9 @@ public class PartsTests : GameTest
 		Assert.NotEqual(0.75f, go.transform.position.y);
 		Do("wait 0.2");
 		Assert.Equal(new Vector3(0f, 0.75f, 0f), go.transform.position);
+		Game.instance.listBrick.Add(go);
 		b.ReduceLife(1);
+		Assert.False(Game.instance.listBrick.Contains(go));
 		Do("wait 0.1");
 		Assert.False(go == null);
 		Do("wait 0.2");
