@@ -77,12 +77,12 @@ public class Ball2D : MonoBehaviour {
 	public void SetSpeedFast(){
 		mfBallSpeed = SPEED_HIGH;
 
-		int offset 		= rb.velocity.y <= 0 ? -1 : 1;
+		int sign 		= rb.velocity.y <= 0 ? -1 : 1;
 
 		// A nearly horizontal ball could bounce side to side for a long time; its vertical part is
 		// raised to 0.3 in the same up or down sense.
 		if(Mathf.Abs(rb.velocity.y) < 0.2f){
-			Vector2 newVelocity = new Vector2(rb.velocity.x, offset * 0.3f);
+			Vector2 newVelocity = new Vector2(rb.velocity.x, sign * 0.3f);
 			rb.velocity = newVelocity.normalized * mfBallSpeed;
 		}else{
 			Vector2 newVelocity = new Vector2(rb.velocity.x, rb.velocity.y * 1.3f);

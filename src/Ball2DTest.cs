@@ -34,14 +34,14 @@ public class Ball2DTest : MonoBehaviour {
 	}
 
 	public void SetColor() {
-		int count = miDamage;
+		int nIndex = miDamage;
 		// Caps the index at 10 for the colour tables, so SetSuper's damage of 100 uses the last
 		// entry.
-		if (count > 10) {
-			count = 10;
+		if (nIndex > 10) {
+			nIndex = 10;
 		}
-		spr.color = G.COLOR_BALL [count];
-		GetComponent<TrailRenderer> ().materials [0].SetColor ("_Color", G.COLOR_TRAIL [count]);
+		spr.color = G.COLOR_BALL [nIndex];
+		GetComponent<TrailRenderer> ().materials [0].SetColor ("_Color", G.COLOR_TRAIL [nIndex]);
 	}
 
 	void FixedUpdate() {
@@ -68,11 +68,11 @@ public class Ball2DTest : MonoBehaviour {
 	public void SetSpeedFast() {
 		mfBallSpeed = 8f;
 
-		int dir = (rb.velocity.y <= 0) ? -1 : 1;
+		int sign = (rb.velocity.y <= 0) ? -1 : 1;
 		// A nearly flat path gets vy forced to ±0.3 before renormalising. Example: (8, 0.1)
 		// becomes (8, 0.3) scaled to speed 8. Steeper paths get vy multiplied by 1.3.
 		if (Mathf.Abs(rb.velocity.y) < 0.2f) {
-			Vector2 tempVec = new Vector2 (rb.velocity.x, dir * 0.3f);
+			Vector2 tempVec = new Vector2 (rb.velocity.x, sign * 0.3f);
 			rb.velocity = tempVec.normalized * mfBallSpeed;
 		} else {
 			Vector2 tempVec = new Vector2 (rb.velocity.x, rb.velocity.y * 1.3f);

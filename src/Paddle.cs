@@ -320,29 +320,29 @@ public class Paddle : MonoBehaviour {
 
 	/// <summary>
 	/// The launch angle depends on the paddle's own x, not on the ball. Example: paddle at -1.0
-	/// gives diff 1.0, in band 0.9..1.2, with ii = -1, so (-0.3, 1).
+	/// gives diff 1.0, in band 0.9..1.2, with sign = -1, so (-0.3, 1).
 	/// </summary>
 	Vector2 GetShootVector() {
 		float diff = Mathf.Abs (transform.position.x);
-		int ii = (transform.position.x < 0f) ? -1 : 1;
+		int sign = (transform.position.x < 0f) ? -1 : 1;
 		if (diff < 0.3f) {	// center
-			return new Vector2 (0f * ii, 1f);
+			return new Vector2 (0f * sign, 1f);
 		} else if (diff < 0.6f) {
-			return new Vector2 (0.1f * ii, 1f);
+			return new Vector2 (0.1f * sign, 1f);
 		} else if (diff < 0.9f) {
-			return new Vector2 (0.2f * ii, 1f);
+			return new Vector2 (0.2f * sign, 1f);
 		} else if (diff < 1.2f) {
-			return new Vector2 (0.3f * ii, 1f);
+			return new Vector2 (0.3f * sign, 1f);
 		} else if (diff < 1.4f) {
-			return new Vector2 (0.3f * ii, 0.9f);
+			return new Vector2 (0.3f * sign, 0.9f);
 		} else if (diff < 1.7f) {
-			return new Vector2 (0.4f * ii, 0.9f);
+			return new Vector2 (0.4f * sign, 0.9f);
 		} else if (diff < 2f) {
-			return new Vector2 (0.5f * ii, 0.9f);
+			return new Vector2 (0.5f * sign, 0.9f);
 		} else if (diff < 2.3f) {
-			return new Vector2 (0.6f * ii, 0.8f);
+			return new Vector2 (0.6f * sign, 0.8f);
 		} else {
-			return new Vector2(0.7f * ii, 0.7f);	// side
+			return new Vector2(0.7f * sign, 0.7f);	// side
 		}
 	}
 }

@@ -40,18 +40,18 @@ public class PopClear : MonoBehaviour {
 		txtCelebrate.text = TransLoader.Instance().GetRandomSuccess();
 		txtLevel.text = "NEXT : " + G.STAGE_NAME [DataManager.miCurrentStage] + " - " + G.LEVEL_NAME [DataManager.miCurrentStage, DataManager.miCurrentLevel];
 
-		// miRecord is in milliseconds. Example: 83456 gives ss 456, mm 23, mmmm 1, shown as
+		// miRecord is in milliseconds. Example: 83456 gives millis 456, seconds 23, minutes 1, shown as
 		// "1:23.456".
-		int ss = miRecord % 1000;
-		int mm = (miRecord / 1000) % 60;
-		int mmmm = miRecord / 60000;
+		int millis = miRecord % 1000;
+		int seconds = (miRecord / 1000) % 60;
+		int minutes = miRecord / 60000;
 		// The badge shows only when this run is strictly faster than the stored best.
 		if (miRecord < DataManager.miCurrentBest) {
 			objBest.SetActive (true);
 		} else {
 			objBest.SetActive (false);
 		}
-		txtRecord.text = string.Format ("{0}:{1:D2}.{2:D3}", mmmm, mm, ss);
+		txtRecord.text = string.Format ("{0}:{1:D2}.{2:D3}", minutes, seconds, millis);
 	}
 
 	public void BtnPlayNext() {
