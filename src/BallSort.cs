@@ -11,10 +11,10 @@ public class BallSort : IComparer
 	public int Compare( System.Object arg1, System.Object arg2 )
 	{
 		if(arg1 is GameObject && arg2 is GameObject){
-			Ball2D ex1 = ((GameObject)arg1).GetComponent<Ball2D>();
-			Ball2D ex2 = ((GameObject)arg2).GetComponent<Ball2D>();
+			Ball2D ball1 = ((GameObject)arg1).GetComponent<Ball2D>();
+			Ball2D ball2 = ((GameObject)arg2).GetComponent<Ball2D>();
 
-		   	return Comparer.Default.Compare(ex1.miDamage, ex2.miDamage);
+		   	return Comparer.Default.Compare(ball1.miDamage, ball2.miDamage);
 	   	}
 
 	   	throw new UnityException("Not Valid Parameter");
@@ -30,9 +30,9 @@ public class BallSortDesc : IComparer
 	public int Compare( System.Object arg1, System.Object arg2 )
 	{
 		if(arg1 is GameObject && arg2 is GameObject){
-			Ball2D ex1 = ((GameObject)arg1).GetComponent<Ball2D>();
-			Ball2D ex2 = ((GameObject)arg2).GetComponent<Ball2D>();
-		   	return Comparer.Default.Compare(ex2.miDamage, ex1.miDamage);
+			Ball2D ball1 = ((GameObject)arg1).GetComponent<Ball2D>();
+			Ball2D ball2 = ((GameObject)arg2).GetComponent<Ball2D>();
+		   	return Comparer.Default.Compare(ball2.miDamage, ball1.miDamage);
 	   	}
 
 	   	throw new UnityException("Not Valid Parameter");

@@ -9,7 +9,7 @@ public class CooltimeCircle : MonoBehaviour {
 	private bool mbStart = false;
 	
 	private bool mbEnd = false;
-	private float mfFillPerFrame;
+	private float mfFillPerSecond;
 	
 	public void SetCoolTime(float _cooldown){
 		// Cooldowns add up: a new one extends the time still left, and the bar restarts from full
@@ -17,9 +17,9 @@ public class CooltimeCircle : MonoBehaviour {
 		mfTotalTime += _cooldown;
 
 		// Rate per second is 1/total, e.g. a 4 s cooldown fills 0.25 each second.
-		mfFillPerFrame = 1.0f / mfTotalTime;
+		mfFillPerSecond = 1.0f / mfTotalTime;
 		if(!isIncrease){
-			mfFillPerFrame *= -1;
+			mfFillPerSecond *= -1;
 		}
 
 		if(isIncrease){
@@ -37,7 +37,7 @@ public class CooltimeCircle : MonoBehaviour {
 			return;
 		}
 		
-		float _fillPerFrame  = mfFillPerFrame * Time.deltaTime;
+		float _fillPerFrame  = mfFillPerSecond * Time.deltaTime;
 		
 		mfTotalTime -= Time.deltaTime;
 		progressBar.fillAmount += _fillPerFrame;

@@ -13,7 +13,7 @@ public class MyUtil : MonoBehaviour {
 	/// </summary>
 	public  System.Collections.ArrayList ShuffleArrayList(System.Collections.ArrayList source) {
 		
-		System.Collections.ArrayList sortedList = new System.Collections.ArrayList ();
+		System.Collections.ArrayList shuffledList = new System.Collections.ArrayList ();
 		System.Random rng = new System.Random ();
 		
 		// While there are elements left to be added
@@ -23,13 +23,13 @@ public class MyUtil : MonoBehaviour {
 			
 			//We use next(int) here because ArrayList has an int indexer
 			int randomIndex = rng.Next (source.Count);
-			sortedList.Add (source [randomIndex]);
+			shuffledList.Add (source [randomIndex]);
 			
 			//Remove from the old "hand"
 			source.RemoveAt (randomIndex);
 		}
 		
-		return sortedList;
+		return shuffledList;
 	}
 	
 	/// <summary>

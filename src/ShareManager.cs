@@ -84,12 +84,12 @@ public class ShareManager : MonoBehaviour {
 
 		AndroidJavaObject sendIntent = new AndroidJavaObject("android.content.Intent");						// Intent 생성
 		AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", FilePath);						// 파일 객체 생성
-		AndroidJavaClass uriClass = new AndroidJavaClass("androidx.core.content.FileProvider");				// FileProvider 클래스 참조
+		AndroidJavaClass fileProviderClass = new AndroidJavaClass("androidx.core.content.FileProvider");		// FileProvider 클래스 참조
 		AndroidJavaObject context = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
 		// Builds a content Uri for the screenshot through the app's FileProvider (see
 		// Plugins/Android/ShareProvider.androidlib), as the phone refuses a file Uri, so it can be
 		// attached as EXTRA_STREAM.
-		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("getUriForFile", context, "kr.lannonia.brickbreaker3.fileprovider", fileObject);	// Uri 생성
+		AndroidJavaObject uriObject = fileProviderClass.CallStatic<AndroidJavaObject>("getUriForFile", context, "kr.lannonia.brickbreaker3.fileprovider", fileObject);	// Uri 생성
 		// インテント・フィルター設定
 		objIntent.Call<AndroidJavaObject>("setAction", classIntent.GetStatic<string>("ACTION_SEND"));
 		// 件名をインテントへ追加
