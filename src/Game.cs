@@ -216,7 +216,7 @@ public class Game : MonoBehaviour
 
     public void MakePaddle()
     {
-        clonePaddle = Instantiate(pfPaddle, new Vector2(0f, -4f), Quaternion.identity) as GameObject;
+        clonePaddle = Instantiate(pfPaddle, new Vector2(0f, -4f), Quaternion.identity);
         scriptPaddle = clonePaddle.GetComponent<Paddle>();
     }
 
@@ -232,7 +232,7 @@ public class Game : MonoBehaviour
         // super warp is already showing.
         if (listBall.Count < 2)
         {
-            GameObject clone = Instantiate(pfBall, _pos, Quaternion.identity) as GameObject;
+            GameObject clone = Instantiate(pfBall, _pos, Quaternion.identity);
             listBall.Add(clone);
             clone.GetComponent<Ball2D>().Fire(new Vector2(3f, 3f));
             if(objWarpSuper.activeSelf)
@@ -306,7 +306,7 @@ public class Game : MonoBehaviour
         Debug.LogWarning("mbNuclear : " + mbNuclear);
 
         if (80 < rand && 85 > rand)
-            item = Instantiate(pfItemMagnet, _pos, Quaternion.identity) as GameObject;
+            item = Instantiate(pfItemMagnet, _pos, Quaternion.identity);
         else if (70 < rand && 80 > rand)
         {
             // Only one nuclear item may be out at a time. The flag is cleared by ResetNuclear or
@@ -314,17 +314,17 @@ public class Game : MonoBehaviour
             if (false == mbNuclear)
             {
                 mbNuclear = true;
-                item = Instantiate(pfItemNuclear, _pos, Quaternion.identity) as GameObject;
+                item = Instantiate(pfItemNuclear, _pos, Quaternion.identity);
             }
         }
         else if (60 < rand && 65 > rand)
-            item = Instantiate(pfItemMissile, _pos, Quaternion.identity) as GameObject;
+            item = Instantiate(pfItemMissile, _pos, Quaternion.identity);
         else if (40 < rand && 45 > rand)
-            item = Instantiate(pfItemMulti, _pos, Quaternion.identity) as GameObject;
+            item = Instantiate(pfItemMulti, _pos, Quaternion.identity);
         else if (20 < rand && 25 > rand)
-            item = Instantiate(pfItemShield, _pos, Quaternion.identity) as GameObject;
+            item = Instantiate(pfItemShield, _pos, Quaternion.identity);
         else if (0 < rand && 4 > rand)
-            item = Instantiate(pfItemSuper, _pos, Quaternion.identity) as GameObject;
+            item = Instantiate(pfItemSuper, _pos, Quaternion.identity);
     }
 
     public void MakeBricks()
@@ -337,7 +337,7 @@ public class Game : MonoBehaviour
             {
                 // Columns are 0.256 apart and rows 0.25 apart. For example, a = 47 gives column 1,
                 // row 2, so the brick sits at (-2.558, 3.06).
-                GameObject clone = Instantiate(pfBricks, new Vector2(-2.814f + (0.256f * (a % 23)), 3.56f + (-0.25f * (a / 23))), Quaternion.identity) as GameObject;
+                GameObject clone = Instantiate(pfBricks, new Vector2(-2.814f + (0.256f * (a % 23)), 3.56f + (-0.25f * (a / 23))), Quaternion.identity);
                 Blocks script = clone.GetComponent<Blocks>();
                 script.Init(miaPattern[a]);
 
@@ -352,7 +352,7 @@ public class Game : MonoBehaviour
         {
             if (miaPattern[a] != 0)
             {
-                GameObject clone = Instantiate(pfBricks, new Vector2(-2.814f + (0.256f * (a % 23)), 3.56f + (0.25f * (a / 23) * -1)), Quaternion.identity) as GameObject;
+                GameObject clone = Instantiate(pfBricks, new Vector2(-2.814f + (0.256f * (a % 23)), 3.56f + (0.25f * (a / 23) * -1)), Quaternion.identity);
                 Blocks script = clone.GetComponent<Blocks>();
                 script.Init(miaPattern[a]);
 
@@ -376,7 +376,7 @@ public class Game : MonoBehaviour
         {
             if (miaPattern[a] != 0)
             {
-                GameObject clone = Instantiate(pfBricks, new Vector2(-2.814f + (0.256f * (a % 23)), 3.56f + (0.25f * (a / 23) * -1)), Quaternion.identity) as GameObject;
+                GameObject clone = Instantiate(pfBricks, new Vector2(-2.814f + (0.256f * (a % 23)), 3.56f + (0.25f * (a / 23) * -1)), Quaternion.identity);
                 Blocks script = clone.GetComponent<Blocks>();
                 script.Init(miaPattern[a]);
 

@@ -55,7 +55,7 @@ public class MapGenerator : MonoBehaviour {
         {
             if (miaPattern[i] != 0)
             {
-                GameObject go = Instantiate(pfBricks, new Vector2(-2.814f + ((0.256f) * (i % 23)), 3.56f + ((-0.25f) * (i / 23))), Quaternion.identity) as GameObject;
+                GameObject go = Instantiate(pfBricks, new Vector2(-2.814f + ((0.256f) * (i % 23)), 3.56f + ((-0.25f) * (i / 23))), Quaternion.identity);
                 go.transform.parent = transform;
                 listBricks.Add(go);
                 Blocks bs = go.GetComponent<Blocks>();

@@ -80,7 +80,7 @@ public class MenuLevel : MonoBehaviour
         {
             // Lays out 5 columns, 1.12 apart, and rows 1.4 apart. Because startPos is a multiple
             // of 25, i % 5 equals count % 5. For example, count 7 is column 2, row 1: x 0, y 1.6.
-            GameObject go = Instantiate(pfLevel, new Vector2(-2.24f + ((1.12f) * (i % 5)), 3.0f + ((-1.4f) * (count / 5))), Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(pfLevel, new Vector2(-2.24f + ((1.12f) * (i % 5)), 3.0f + ((-1.4f) * (count / 5))), Quaternion.identity);
             listLevels.Add(go);
             go.transform.parent = transform;
             ButtonLevel bl = go.GetComponent<ButtonLevel>();

@@ -265,7 +265,7 @@ public class Paddle : MonoBehaviour {
 	}
 
 	public void LaunchGuideMissile(Vector3 _target) {
-		GameObject newMissile = Instantiate (pfGMissile, transform.position, Quaternion.identity) as GameObject;
+		GameObject newMissile = Instantiate (pfGMissile, transform.position, Quaternion.identity);
 		newMissile.GetComponent<GMissile> ().SetTarget (_target);
 		SoundManager.Instance.PlayEffect (enumSound.LAUNCH);
 	}

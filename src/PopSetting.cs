@@ -27,7 +27,7 @@ public class PopSetting : MonoBehaviour
 		}
 
 		// The slider holds the integer speed index as a float.
-		speedSlider.value = (float)DataManager.miSpeedIndex;
+		speedSlider.value = DataManager.miSpeedIndex;
 	}
 
 	/// <summary>

@@ -121,7 +121,7 @@ public class ShareManager : MonoBehaviour {
 			Application.CaptureScreenshot(_name);
 			
 		} catch (IOException IOE) {
-			Debug.Log ("Exception : " + IOE.Message.ToString());
+			Debug.Log ("Exception : " + IOE.Message);
 		}
 	}
 
