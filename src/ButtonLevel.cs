@@ -21,7 +21,7 @@ public class ButtonLevel : MonoBehaviour
 		gameObject.name = "BtnLevel" + _level;
 
 		txtLevel.text = (_level + 1).ToString();
-		txtRecord.text = (_record == 540000) ? "" : U.GetStringTime(_record);
+		txtRecord.text = (_record == DataManager.NO_RECORD) ? "" : U.GetStringTime(_record);
 		objLock.SetActive(!_unlocked);
 	}
 

@@ -14,7 +14,7 @@ public class PlayerData
 /// </summary>
 public class DataManager
 {
-	const int NO_RECORD = 540000;
+	public const int NO_RECORD = 540000;
 	const int STAGE_COUNT = 3;
 	const int LEVEL_COUNT = 100;
 

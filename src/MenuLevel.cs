@@ -84,13 +84,13 @@ public class MenuLevel : MonoBehaviour
             listLevels.Add(go);
             go.transform.parent = transform;
             ButtonLevel bl = go.GetComponent<ButtonLevel>();
-            // Init gets false only when this level and the one before it both hold 540000; level 0
-            // always gets true.
-            if (DataManager.playerData.stage[DataManager.miCurrentStage, i] == 540000)
+            // Init gets false only when this level and the one before it both hold NO_RECORD;
+            // level 0 always gets true.
+            if (DataManager.playerData.stage[DataManager.miCurrentStage, i] == DataManager.NO_RECORD)
             {
                 if (i > 0)
                 {
-                    if (DataManager.playerData.stage[DataManager.miCurrentStage, i - 1] == 540000)
+                    if (DataManager.playerData.stage[DataManager.miCurrentStage, i - 1] == DataManager.NO_RECORD)
                     {
                         bl.Init(i, DataManager.playerData.stage[DataManager.miCurrentStage, i], false);
                     }
@@ -152,11 +152,11 @@ public class MenuLevel : MonoBehaviour
         foreach (GameObject go in listLevels)
         {
             ButtonLevel bl = go.GetComponent<ButtonLevel>();
-            if (DataManager.playerData.stage[DataManager.miCurrentStage, count] == 540000)
+            if (DataManager.playerData.stage[DataManager.miCurrentStage, count] == DataManager.NO_RECORD)
             {
                 if (count > 0)
                 {
-                    if (DataManager.playerData.stage[DataManager.miCurrentStage, count - 1] == 540000)
+                    if (DataManager.playerData.stage[DataManager.miCurrentStage, count - 1] == DataManager.NO_RECORD)
                     {
                         bl.Init(count, DataManager.playerData.stage[DataManager.miCurrentStage, count], false);
                     }
